@@ -928,8 +928,7 @@ namespace Lormebex.Ciaza.Ciaza15{
 			if(val == 1) render.Write("nie stwierdzono nieprawidłowości");
 			else { 
 				render.Font(Render.DefaultUnderlineFont);
-				// The underscore is part of the printed text.
-				render.Write("stwierdzono_nieprawidłowości");
+				render.Write("stwierdzono nieprawidłowości");
 				render.Font(Render.DefaultFont);
 				render.Write(" - " + GetString(DETAL_NIEPR_KEY));
 			}

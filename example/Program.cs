@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using Lormebex.Ciaza.Ciaza15;
 using Lormebex.Printing;
@@ -37,7 +38,18 @@ namespace Example
 			{
 				foreach (Control page in pages)
 					data.GetData(page);
-				new PrintPreviewDialog { Document = data.FillRender(new Render()), Width = 900, Height = 700 }.ShowDialog(form);
+				Render render = data.FillRender(new Render());
+				PrintPreviewDialog podglad = new PrintPreviewDialog { Document = render, Width = 900, Height = 700 };
+				// Mono's print preview leaves its print button (tag 0) without an action.
+				foreach (Control k in podglad.Controls)
+					if (k is ToolBar && Type.GetType("Mono.Runtime") != null)
+						((ToolBar)k).ButtonClick += delegate(object s, ToolBarButtonClickEventArgs a)
+						{
+							if (!0.Equals(a.Button.Tag)) return;
+							render.PrintController = new StandardPrintController();
+							render.Print();
+						};
+				podglad.ShowDialog(form);
 			};
 			form.Controls.Add(tabs);
 			form.Controls.Add(drukuj);

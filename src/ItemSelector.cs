@@ -46,8 +46,7 @@ namespace Lormebex.Common
 			this.NumerLabel.Anchor = AnchorStyles.Left;
 			this.panel.AutoSize = true;
 			this.panel.Controls.AddRange(new Control[] { PoprzedniButton, NumerLabel, NastepnyButton, PlusButton, MinusButton });
-			this.AutoSize = true;
-			this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			this.Size = new System.Drawing.Size(170, 32);
 			this.Controls.Add(this.panel);
 		}
 

@@ -91,6 +91,8 @@ namespace Lormebex.Printing
 			Graphics g = e.Graphics;
 			Rectangle m = e.MarginBounds;
 			if (float.IsNaN(lewy)) lewy = m.Left;
+			// Printed under Mono, text comes out in points rather than in the page's 1/100 inch.
+			float tekst = Type.GetType("Mono.Runtime") != null && !PrintController.IsPreview ? 0.72f : 1f;
 			float x = lewy, y = m.Top;
 			for (; job < jobs.Count; job++)
 			{
@@ -109,7 +111,12 @@ namespace Lormebex.Printing
 						e.HasMorePages = true;
 						return;
 					}
-					if (j is string) g.DrawString((string)j, font, Brushes.Black, x, y, format);
+					if (j is string)
+					{
+						g.ScaleTransform(tekst, tekst);
+						g.DrawString((string)j, font, Brushes.Black, x, y, format);
+						g.ResetTransform();
+					}
 					else ((CustomDraw)j)(g, new Rectangle((int)x, (int)y, RYSUNEK.Width, Math.Min(RYSUNEK.Height, (int)h)));
 					x += w;
 				}

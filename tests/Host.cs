@@ -57,6 +57,7 @@ namespace Lormebex.Tests
 			public List<Bitmap> Print()
 			{
 				List<Bitmap> pages = new List<Bitmap>();
+				PrintController = new PreviewPrintController();
 				OnBeginPrint(new PrintEventArgs());
 				PrintPageEventArgs e;
 				do

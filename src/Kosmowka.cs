@@ -6,7 +6,7 @@ namespace Lormebex.Ciaza.Ciaza15
 	/// <summary>
 	/// One chorion's values.
 	/// </summary>
-	public class Kosmowka : UserControl
+	public class Kosmowka : FlowLayoutPanel
 	{
 		public TextBox Lokalizacja, Uwagi;
 
@@ -14,9 +14,7 @@ namespace Lormebex.Ciaza.Ciaza15
 		{
 			this.Lokalizacja = new TextBox { Width = 200 };
 			this.Uwagi = new TextBox { Width = 300 };
-			this.Controls.Add(FunHelp.rzad("Kosmówka - lokalizacja:", Lokalizacja, "uwagi:", Uwagi));
-			this.AutoSize = true;
-			this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			FunHelp.uloz(this, "Kosmówka - lokalizacja:", Lokalizacja, "uwagi:", Uwagi);
 			this.Name = "Kosmowka";
 		}
 	}

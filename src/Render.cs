@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -113,9 +114,10 @@ namespace Lormebex.Printing
 					}
 					if (j is string)
 					{
+						GraphicsState stan = g.Save();
 						g.ScaleTransform(tekst, tekst);
 						g.DrawString((string)j, font, Brushes.Black, x, y, format);
-						g.ResetTransform();
+						g.Restore(stan);
 					}
 					else ((CustomDraw)j)(g, new Rectangle((int)x, (int)y, RYSUNEK.Width, Math.Min(RYSUNEK.Height, (int)h)));
 					x += w;

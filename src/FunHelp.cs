@@ -132,9 +132,9 @@ namespace Lormebex.Printing
 			Point suma = new Point(0, 0);
 			foreach (CheckBox box in findControls(panel, typeof(CheckBox)))
 			{
-				string entry = box.Tag as string;
-				if (box.Checked && entry != null && splitBiometry(entry)[2] != "")
-					suma.Offset(int.Parse(splitBiometry(entry)[2]), 1);
+				string dni = box.Tag is string ? splitBiometry((string)box.Tag)[2] : "";
+				if (box.Checked && dni != "")
+					suma.Offset(int.Parse(dni), 1);
 			}
 			return suma;
 		}

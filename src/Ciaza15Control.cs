@@ -285,13 +285,11 @@ namespace Lormebex.Ciaza.Ciaza15
 
         private void DlugoscSzyjki_TextChanged(object sender, EventArgs e)
         {
-            string s = Page3.DlugoscSzyjki.Text;
-            if (!s.Equals(""))
+            double x = Page3.DlugoscSzyjki.DoubleValue;
+            if (x != 0)
             {
-                // The text is parsed with the invariant culture, so only a dot works as the
-                // decimal separator. A comma or any other non-numeric text throws here. Empty text
-                // is skipped.
-                double x = Double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+                // The length is read as the report reads it (a dot or a comma). A box that holds
+                // no length (empty, or text that is no number, so 0) leaves the chart as it is.
                 double y = Page6.WykresRisk.getVal(x);
                 // The risk chart keeps only one point, for the current cervical length. Clearing
                 // it first stops earlier entries from accumulating.

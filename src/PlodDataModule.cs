@@ -1057,6 +1057,7 @@ namespace Lormebex.Ciaza.Ciaza15{
 				else
 					render.Write(",");
 			}
+			render.Font(Render.DefaultFont);
 			double tmpVar = GetDouble(PSPD_DLUG_PM_KEY); 
 			// The small threshold treats values very close to 0 as missing. A length above 7 mm is
 			// underlined as out of range.

@@ -78,8 +78,7 @@ namespace Lormebex.Ciaza.Ciaza15
             Page2.checkBox29.CheckedChanged += new EventHandler(CRL_TextChanged);
             Page2.checkBox30.CheckedChanged += new EventHandler(CRL_TextChanged);
 
-            Page2b.ASPNieobecneRadio
-                .CheckedChanged += new EventHandler(ASPNieobecneRadio_CheckedChanged);
+            Page2b.ASPNieobecneRadio.CheckedChanged += new EventHandler(ASPNieobecneRadio_CheckedChanged);
 
 
             Page2.HC.TextChanged +=new EventHandler(CRL_TextChanged);
@@ -108,7 +107,7 @@ namespace Lormebex.Ciaza.Ciaza15
         private void BPD_TextChanged(object sender, EventArgs e)
         {
             // The BPD norm is looked up from CRL, so it depends on CRL being entered first. BPD
-            // edits also re-run CRL_TextChanged through the handler subscribed below.
+            // edits also re-run CRL_TextChanged through the handler subscribed in the constructor.
             GA_Mean_5_95 BPDNorma = Printing.FunHelp.ObliczBPD_NEW2014_for_Norm(Page2.CRL.DoubleValue);
             Printing.FunHelp.updateBPDNorm(Page2.BPD.DoubleValue, BPDNorma, Page2.normDrawBPD);
 
@@ -161,8 +160,6 @@ namespace Lormebex.Ciaza.Ciaza15
             Page2.CiazaMnoga = ciazaMnoga;
             Page2b.CiazaMnoga = ciazaMnoga;
             Page5.CiazaMnoga = ciazaMnoga;
-
-            int currentItem = itemSelector.CurrentItem;// podstawka;
 
             // This applies to a single pregnancy only. It repeatedly selects the last fetus and
             // removes it until one remains. Pointing CurrentItem at MaxItems first makes the minus
@@ -240,47 +237,44 @@ namespace Lormebex.Ciaza.Ciaza15
         /// </summary>
         private void Page1_CiazaNumerChanged(Page1 page1)
         {
-            if (this!=null)
-            {
-                // The pregnancy number is the lookup key for all four saved dictionaries. A
-                // missing dictionary or key leaves the current value unchanged.
-                int key = Convert.ToInt32(page1.CiazaNumer.Value);
-                if(page1.nrCiazy2DataMiesiaczki!=null)
-                    if (page1.nrCiazy2DataMiesiaczki.ContainsKey(key))//czy istnieje dane dla danego indeksu
-                    {
-                        page1.OstatniaMiesiaczka.Value = (System.DateTime)page1.nrCiazy2DataMiesiaczki[key];
-                    }
+            // The pregnancy number is the lookup key for all four saved dictionaries. A
+            // missing dictionary or key leaves the current value unchanged.
+            int key = Convert.ToInt32(page1.CiazaNumer.Value);
+            if(page1.nrCiazy2DataMiesiaczki!=null)
+                if (page1.nrCiazy2DataMiesiaczki.ContainsKey(key))//czy istnieje dane dla danego indeksu
+                {
+                    page1.OstatniaMiesiaczka.Value = (System.DateTime)page1.nrCiazy2DataMiesiaczki[key];
+                }
 
-                if (page1.nrCiazy2DataTransferu != null)
-                    if (page1.nrCiazy2DataTransferu.ContainsKey(key))//czy istnieje dane dla danego indeksu
-                    {
-                        // A saved transfer date is restored only if it lies less than 300 days
-                        // before now. Older entries are left out so that a stale pregnancy date is
-                        // not applied. The same rule applies to the due date below.
-                        if ((System.DateTime.Now - (System.DateTime)page1.nrCiazy2DataTransferu[key]).TotalDays < 300)
-                            page1.DataTransferu.Value = (System.DateTime)page1.nrCiazy2DataTransferu[key];
-                    }
-                if (page1.nrCiazy2DataPorodu != null)
-                    if (page1.nrCiazy2DataPorodu.ContainsKey(key))//czy istnieje dane dla danego indeksu
-                    {
-                        if ((System.DateTime.Now - (System.DateTime)page1.nrCiazy2DataPorodu[key]).TotalDays < 300)
-                            page1.dataZnanaPorodu.Value = (System.DateTime)page1.nrCiazy2DataPorodu[key];
-                    }
-                if (page1.nrCiazy2WybranyTypDaty != null)
-                    if (page1.nrCiazy2WybranyTypDaty.ContainsKey(key))//czy istnieje dane dla danego indeksu
-                    {
-                        // The stored date type maps 3 to radioButton1 and 1 to the transfer
-                        // option. Any other value, including 0, falls back to the
-                        // last-menstruation option.
-                        int obliczOdInt = (int)page1.nrCiazy2WybranyTypDaty[key];
-                        if (obliczOdInt == 3)
-                            page1.radioButton1.Checked = true;
-                        else if(obliczOdInt == 1)
-                            page1.radioButtonTransfer.Checked = true;
-                        else
-                            page1.radioButtonMiesiaczka.Checked = true;
-                    }
-            }
+            if (page1.nrCiazy2DataTransferu != null)
+                if (page1.nrCiazy2DataTransferu.ContainsKey(key))//czy istnieje dane dla danego indeksu
+                {
+                    // A saved transfer date is restored only if it lies less than 300 days
+                    // before now. Older entries are left out so that a stale pregnancy date is
+                    // not applied. The same rule applies to the due date below.
+                    if ((System.DateTime.Now - (System.DateTime)page1.nrCiazy2DataTransferu[key]).TotalDays < 300)
+                        page1.DataTransferu.Value = (System.DateTime)page1.nrCiazy2DataTransferu[key];
+                }
+            if (page1.nrCiazy2DataPorodu != null)
+                if (page1.nrCiazy2DataPorodu.ContainsKey(key))//czy istnieje dane dla danego indeksu
+                {
+                    if ((System.DateTime.Now - (System.DateTime)page1.nrCiazy2DataPorodu[key]).TotalDays < 300)
+                        page1.dataZnanaPorodu.Value = (System.DateTime)page1.nrCiazy2DataPorodu[key];
+                }
+            if (page1.nrCiazy2WybranyTypDaty != null)
+                if (page1.nrCiazy2WybranyTypDaty.ContainsKey(key))//czy istnieje dane dla danego indeksu
+                {
+                    // The stored date type maps 3 to radioButton1 and 1 to the transfer
+                    // option. Any other value, including 0, falls back to the
+                    // last-menstruation option.
+                    int obliczOdInt = (int)page1.nrCiazy2WybranyTypDaty[key];
+                    if (obliczOdInt == 3)
+                        page1.radioButton1.Checked = true;
+                    else if(obliczOdInt == 1)
+                        page1.radioButtonTransfer.Checked = true;
+                    else
+                        page1.radioButtonMiesiaczka.Checked = true;
+                }
         }
 
         private void DlugoscSzyjki_TextChanged(object sender, EventArgs e)
@@ -340,9 +334,9 @@ namespace Lormebex.Ciaza.Ciaza15
 
             // With no checked measurement, X is zero. In that case the CRL norm indicator is
             // hidden and the due date is cleared instead of being computed.
-            int crlLiczbaOznaczn = suma.X;
-            Page2.normDrawCRL.Visible = crlLiczbaOznaczn > 0;
-            if (crlLiczbaOznaczn <= 0)
+            int sumaDni = suma.X;
+            Page2.normDrawCRL.Visible = sumaDni > 0;
+            if (sumaDni <= 0)
             {
                 Page2.TerminCRL.Text = "";
                 return;
@@ -350,22 +344,22 @@ namespace Lormebex.Ciaza.Ciaza15
 
 
             // The CRL-based due date counts 280 days from the exam date, minus the gestational age
-            // summed over the checked biometry panels. sumaWeek appears to return that age in days
+            // summed over the checked biometry panels. sumaWeek returns that age in days
             // in X and the number of contributing measurements in Y, so this is an average.
             // Example: two panels giving 70 and 76 days mean 73, so the date is exam + 280 - 73 =
             // exam + 207 days.
-            DateTime teminCRL = Page1.Opis.DataBadania.Value;
-            teminCRL = teminCRL.AddDays(280);
+            DateTime terminCRL = Page1.Opis.DataBadania.Value;
+            terminCRL = terminCRL.AddDays(280);
             // The division is integer division, so a fractional average is truncated to whole
             // days. suma.Y is not checked for zero. Only a positive X guards this line.
-            teminCRL = teminCRL.AddDays(-crlLiczbaOznaczn / suma.Y);
-            Page2.TerminCRL.Text = teminCRL.ToShortDateString();
+            terminCRL = terminCRL.AddDays(-sumaDni / suma.Y);
+            Page2.TerminCRL.Text = terminCRL.ToShortDateString();
 
             // The CRL norm uses the gestational age from Page1 in days, combined with a mask of
             // the checked CRL options.
             int maska = Printing.FunHelp.findSelectedCheckBoxes(Page2.CRLPanel);
             GA_Mean_5_95 CRLNorma = Printing.FunHelp.ObliczCRL_NEW2014_for_Norm(Page1.Weeks * 7, maska);
-        Printing.FunHelp.updateNorm(Page2.normDrawCRL, Page2.CRL.DoubleValue, CRLNorma);
+            Printing.FunHelp.updateNorm(Page2.normDrawCRL, Page2.CRL.DoubleValue, CRLNorma);
             Printing.FunHelp.updateFHRNorm(Page2.CRL.DoubleValue, Page2b.ASP.DoubleValue, Page2b.normDrawFHR);
 
             Printing.FunHelp.updateDVPIVNorm(Page2.CRL.DoubleValue, Page2b.DVPIV.DoubleValue, Page2b.normDrawDVPIV);

@@ -239,28 +239,28 @@ namespace Lormebex.Ciaza.Ciaza15{
 			this[PSPD_KS_CHECK] = false;
 			this[PSPD_PPZ_CHECK] = false;
 
-			this[PEPOWINA_PI_KEY] = (double)0;
-			this[PEPOWINA_SD_KEY] = (double)0;
-			this[PEPOWINA_RI_KEY] = (double)0;
-			this[SRODKOWA_PI_KEY] = (double)0;
-			this[SRODKOWA_SD_KEY] = (double)0;
-			this[SRODKOWA_RI_KEY] = (double)0;
+			this[PEPOWINA_PI_KEY] = 0.0;
+			this[PEPOWINA_SD_KEY] = 0.0;
+			this[PEPOWINA_RI_KEY] = 0.0;
+			this[SRODKOWA_PI_KEY] = 0.0;
+			this[SRODKOWA_SD_KEY] = 0.0;
+			this[SRODKOWA_RI_KEY] = 0.0;
 			this[CPP_KEY] = "";
 			this[CPR_KEY] = "";
 			this[ZYLA_KEY] = 1;
-			this[PRAWA_PI_KEY] = (double)0;
-			this[PRAWA_RI_KEY] = (double)0;
-			this[PRAWA_SD_KEY] = (double)0;
-			this[LEWA_PI_KEY] = (double)0;
-			this[LEWA_RI_KEY] = (double)0;
-			this[LEWA_SD_KEY] = (double)0;
+			this[PRAWA_PI_KEY] = 0.0;
+			this[PRAWA_RI_KEY] = 0.0;
+			this[PRAWA_SD_KEY] = 0.0;
+			this[LEWA_PI_KEY] = 0.0;
+			this[LEWA_RI_KEY] = 0.0;
+			this[LEWA_SD_KEY] = 0.0;
 			this[PRZEPLYWKOMENT_KEY] = "";
 
 			// The notch radios default to 2, unlike the other radios, which default to 1.
 			this[FALA_PRAWA_KEY] = 2;
 			this[FALA_LEWA_KEY] =2;
 
-			this[PSPD_DVPIV_KEY] = (double)0;
+			this[PSPD_DVPIV_KEY] = 0.0;
 
 			this[CZASZKA_RADIO_KEY] = 1;
 			this[CZASZKA_WARTOSC_KEY] = "";
@@ -1031,9 +1031,9 @@ namespace Lormebex.Ciaza.Ciaza15{
 				render.Write("obecna");
 				if(!EmptyVal(ASP_WARTOSC_KEY)) {	
 					render.Write(" - " + GetInt(ASP_WARTOSC_KEY) + " uderzeń/min");
-					NormDraw normBPD = new NormDraw();
-					FunHelp.updateFHRNorm(GetDouble(CRL_KEY), GetInt(ASP_WARTOSC_KEY), normBPD);
-					render.Custom(normBPD.Draw);
+					NormDraw normFHR = new NormDraw();
+					FunHelp.updateFHRNorm(GetDouble(CRL_KEY), GetInt(ASP_WARTOSC_KEY), normFHR);
+					render.Custom(normFHR.Draw);
 					render.Write(",");
 				} else
 					render.Write(",");
@@ -1058,14 +1058,14 @@ namespace Lormebex.Ciaza.Ciaza15{
 					render.Write(",");
 			}
 			render.Font(Render.DefaultFont);
-			double tmpVar = GetDouble(PSPD_DLUG_PM_KEY); 
+			double dlugoscPecherza = GetDouble(PSPD_DLUG_PM_KEY); 
 			// The small threshold treats values very close to 0 as missing. A length above 7 mm is
 			// underlined as out of range.
-			if(tmpVar>0.0001) { 
+			if(dlugoscPecherza>0.0001) { 
 				
-				if(tmpVar>7) render.Font(Render.DefaultUnderlineFont);
-				render.Write("Długość pęcherza moczowego: " + tmpVar.ToString(CultureInfo.InvariantCulture)+"\u00A0mm");
-				if(tmpVar>7) render.Font(Render.DefaultFont);
+				if(dlugoscPecherza>7) render.Font(Render.DefaultUnderlineFont);
+				render.Write("Długość pęcherza moczowego: " + dlugoscPecherza.ToString(CultureInfo.InvariantCulture)+"\u00A0mm");
+				if(dlugoscPecherza>7) render.Font(Render.DefaultFont);
 				render.Write(", ");
 			} 
 			render.Font(Render.DefaultFont);
@@ -1179,18 +1179,18 @@ namespace Lormebex.Ciaza.Ciaza15{
 
 				// Flow 1 is a normal wave, 2 is a negative A wave, and 3 is a zero A wave, which
 				// is the only one of the three that is underlined.
-				int resultTmp = GetInt(PSPD_PRZEPLYW_KEY);
-				if(resultTmp == 1) {
+				int przeplyw = GetInt(PSPD_PRZEPLYW_KEY);
+				if(przeplyw == 1) {
 					render.Write("Prawidłowa fala tętna żylnego");
 					render.Write(". ");
 				}
-				if(resultTmp == 3) {
+				if(przeplyw == 3) {
 					render.Font(Render.DefaultUnderlineFont);
 					render.Write("Zerowa fala A");
 					render.Font(Render.DefaultFont);
 					render.Write(". ");
 				}
-				if(resultTmp == 2) {
+				if(przeplyw == 2) {
 					render.Write("Ujemna fala A");
 					render.Write(". ");
 				}
@@ -1202,11 +1202,11 @@ namespace Lormebex.Ciaza.Ciaza15{
 					render.Write("Indeks pulsacji - DV PIV: ");
 					render.Write(GetDouble(PSPD_DVPIV_KEY).ToString(CultureInfo.InvariantCulture));
 					render.Write(". ");
-					NormDraw normBPD = new NormDraw();
+					NormDraw normDVPIV = new NormDraw();
 
 					// The DV PIV norm is also plotted against CRL.
-					FunHelp.updateDVPIVNorm(GetDouble(CRL_KEY), GetDouble(PSPD_DVPIV_KEY), normBPD);
-					render.Custom(normBPD.Draw);
+					FunHelp.updateDVPIVNorm(GetDouble(CRL_KEY), GetDouble(PSPD_DVPIV_KEY), normDVPIV);
+					render.Custom(normDVPIV.Draw);
 				}
 				if(!EmptyVal(PSPD_KOMENT_KEY)) {
 					render.Write(GetString(PSPD_KOMENT_KEY));

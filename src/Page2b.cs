@@ -20,7 +20,7 @@ namespace Lormebex.Ciaza.Ciaza15
 		public TextBox AspLokalizacja, NieprawidlowaDetaliczna, PSPD_komentarz;
 		public TextBox textBoxCzaszka, textBoxSierp, textBoxKomoryBoczne, textBoxJamaBrzuszna, textBoxZoladek, textBoxPecherz, textBoxKregoslup;
 		public TextBox textBoxKonczynaLG, textBoxKonczynaPG, textBoxKonczynaLD, textBoxKonczynaPD;
-		public CheckBox checkBoxWidokPepowiny, KoszNosowaCheck, checkBoxDlKosSz, checkBoxPZyla;
+		public CheckBox checkBoxWidokPepowiny, KoscNosowaCheck, checkBoxDlKosSz, checkBoxPZyla;
 		private FlowLayoutPanel panelDV;
 
 		public Page2b()
@@ -66,7 +66,7 @@ namespace Lormebex.Ciaza.Ciaza15
 			FunHelp.radia(groupBoxPlec, "Płeć:", "męska", "żeńska", "niemożliwa do oceny");
 			this.groupBoxPlec.Controls.Add(new CheckBox { Text = "nie drukuj płci", AutoSize = true });
 
-			this.KoszNosowaCheck = new CheckBox { Text = "Kość nosowa", AutoSize = true };
+			this.KoscNosowaCheck = new CheckBox { Text = "Kość nosowa", AutoSize = true };
 			this.KoscNosowaPanel = new FlowLayoutPanel();
 			FunHelp.radia(KoscNosowaPanel, "", "widoczna", "niewidoczna");
 			this.KoscNosowaDlugosc = new NumericTextBox { Width = 50 };
@@ -90,7 +90,7 @@ namespace Lormebex.Ciaza.Ciaza15
 				DetalicznaOcenaGroup, groupBoxCzaszka, groupBoxSierp, groupBoxKomoryBoczne, groupBoxJamaBrzuszna,
 				checkBoxWidokPepowiny, groupBoxZoladek, groupBoxPecherz, FunHelp.rzad("Długość pęcherza moczowego [mm]:", PSPD_dlug_pm),
 				groupBoxKregoslup, panelLG, panelPG, panelLD, panelPD, groupBoxPlec,
-				FunHelp.rzad(KoszNosowaCheck, KoscNosowaPanel, "długość [mm]:", KoscNosowaDlugosc),
+				FunHelp.rzad(KoscNosowaCheck, KoscNosowaPanel, "długość [mm]:", KoscNosowaDlugosc),
 				FunHelp.rzad(checkBoxDlKosSz, PSPD_dlug_ks), checkBoxPZyla, panelDV);
 			this.Name = "Page2b";
 		}

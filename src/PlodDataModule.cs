@@ -313,7 +313,7 @@ namespace Lormebex.Ciaza.Ciaza15{
 				this[PEPOWINA_SD_KEY] = p.PepowinaSD.DoubleValue;
 				this[SRODKOWA_PI_KEY] = p.SrodkowaPI.DoubleValue;
 				this[SRODKOWA_RI_KEY] = p.SrodkowaRI.DoubleValue;
-				this[SRODKOWA_SD_KEY] = p.SrodkowaDS.DoubleValue;
+				this[SRODKOWA_SD_KEY] = p.SrodkowaSD.DoubleValue;
 				this[CPP_KEY] = p.CPP.Text;
 				this[CPR_KEY] = p.CPR.Text;
 				this[ZYLA_KEY] = GetRadioData(p.panelZylaPepk);
@@ -409,7 +409,7 @@ namespace Lormebex.Ciaza.Ciaza15{
 				this[TEXT_ASP_LOK_KEY] = p.AspLokalizacja.Text;
 				this[ASP_OS_KEY] = p.AspOs.IntValue;
 				this[WIDOK_PEPOWINY_CHECK_KEY]=p.checkBoxWidokPepowiny.Checked;	
-				this[KOSC_OB_KEY] = p.KoszNosowaCheck.Checked;
+				this[KOSC_OB_KEY] = p.KoscNosowaCheck.Checked;
 				this[KOSC_WID_KEY] = GetRadioData(p.KoscNosowaPanel);
 				this[KOSC_DLUG_KEY] = p.KoscNosowaDlugosc.DoubleValue;
 				this[PSPD_DLUG_KS_KEY] = p.PSPD_dlug_ks.DoubleValue;
@@ -460,7 +460,7 @@ namespace Lormebex.Ciaza.Ciaza15{
 				p.PepowinaSD.Text = GetDouble(PEPOWINA_SD_KEY).ToString(CultureInfo.InvariantCulture);
 				p.SrodkowaPI.Text = GetDouble(SRODKOWA_PI_KEY).ToString(CultureInfo.InvariantCulture);
 				p.SrodkowaRI.Text = GetDouble(SRODKOWA_RI_KEY).ToString(CultureInfo.InvariantCulture);
-				p.SrodkowaDS.Text = GetDouble(SRODKOWA_SD_KEY).ToString(CultureInfo.InvariantCulture);
+				p.SrodkowaSD.Text = GetDouble(SRODKOWA_SD_KEY).ToString(CultureInfo.InvariantCulture);
 				p.CPP.Text = GetString(CPP_KEY);
 				p.CPR.Text = GetString(CPR_KEY);
 				SetRadioData(ZYLA_KEY, p.panelZylaPepk);
@@ -541,7 +541,7 @@ namespace Lormebex.Ciaza.Ciaza15{
 				p.AspOs.Text = GetInt(ASP_OS_KEY).ToString();
 				p.checkBoxWidokPepowiny.Checked=GetBool(WIDOK_PEPOWINY_CHECK_KEY);
 
-				p.KoszNosowaCheck.Checked = GetBool(KOSC_OB_KEY);
+				p.KoscNosowaCheck.Checked = GetBool(KOSC_OB_KEY);
 				SetRadioData(KOSC_WID_KEY, p.KoscNosowaPanel);
 				SetNumeric(KOSC_DLUG_KEY, p.KoscNosowaDlugosc);
 				SetNumeric(PSPD_DLUG_KS_KEY, p.PSPD_dlug_ks);

@@ -12,7 +12,7 @@ namespace Lormebex.Ciaza.Ciaza15
 		public ItemSelector PrzeplywySelector;
 		public CheckBox checkBoxZylapep;
 		public FlowLayoutPanel panelZylaPepk, panelPrawaWciecie, panelLewaWciecie;
-		public NumericTextBox PepowinaPI, PepowinaRI, PepowinaSD, SrodkowaPI, SrodkowaRI, SrodkowaDS;
+		public NumericTextBox PepowinaPI, PepowinaRI, PepowinaSD, SrodkowaPI, SrodkowaRI, SrodkowaSD;
 		public NumericTextBox PrawaPI, PrawaRI, PrawaSD, LewaPI, LewaRI, LewaSD;
 		public TextBox CPP, CPR, textBoxKomentarz;
 
@@ -32,7 +32,7 @@ namespace Lormebex.Ciaza.Ciaza15
 			this.panelLewaWciecie = new FlowLayoutPanel();
 			FunHelp.radia(panelLewaWciecie, "wcięcie:", "obecne", "brak");
 			NumericTextBox[] pola = { PepowinaPI = new NumericTextBox(), PepowinaRI = new NumericTextBox(), PepowinaSD = new NumericTextBox(),
-				SrodkowaPI = new NumericTextBox(), SrodkowaRI = new NumericTextBox(), SrodkowaDS = new NumericTextBox(),
+				SrodkowaPI = new NumericTextBox(), SrodkowaRI = new NumericTextBox(), SrodkowaSD = new NumericTextBox(),
 				PrawaPI = new NumericTextBox(), PrawaRI = new NumericTextBox(), PrawaSD = new NumericTextBox(),
 				LewaPI = new NumericTextBox(), LewaRI = new NumericTextBox(), LewaSD = new NumericTextBox() };
 			foreach (NumericTextBox pole in pola)
@@ -43,7 +43,7 @@ namespace Lormebex.Ciaza.Ciaza15
 			this.Controls.Add(FunHelp.kolumna(PrzeplywySelector,
 				FunHelp.rzad("Tętnica pępowinowa PI:", PepowinaPI, "RI:", PepowinaRI, "S/D:", PepowinaSD),
 				FunHelp.rzad(checkBoxZylapep, panelZylaPepk),
-				FunHelp.rzad("Tętnica środkowa mózgu PI:", SrodkowaPI, "RI:", SrodkowaRI, "S/D:", SrodkowaDS),
+				FunHelp.rzad("Tętnica środkowa mózgu PI:", SrodkowaPI, "RI:", SrodkowaRI, "S/D:", SrodkowaSD),
 				FunHelp.rzad("CPP:", CPP, "CPR:", CPR),
 				FunHelp.rzad("Prawa tętnica maciczna PI:", PrawaPI, "RI:", PrawaRI, "S/D:", PrawaSD, panelPrawaWciecie),
 				FunHelp.rzad("Lewa tętnica maciczna PI:", LewaPI, "RI:", LewaRI, "S/D:", LewaSD, panelLewaWciecie),

@@ -13,7 +13,7 @@ namespace Lormebex.Tests
 			c.Page2.CRL.Text = crl;
 			Host.Tick(c.Page2.CRLPanel, 2);
 			Host.Tick(c.Page5.Zarodek2Group, 0, 4);
-			c.Page2b.KoszNosowaCheck.Checked = true;
+			c.Page2b.KoscNosowaCheck.Checked = true;
 			c.Page2b.KoscNosowaDlugosc.Text = nos;
 			c.Page2b.checkBoxPZyla.Checked = true;
 			c.Page2b.DVPIV.Text = "1.1";
